@@ -1,8 +1,6 @@
 using UnityEngine;
 
-/// <summary>
-/// Base of the screens' controllers, which override Start and call it first.
-/// </summary>
+// The screens' controllers override Start and call it first.
 public class BaseController : MonoBehaviour
 {
     protected virtual void Start()

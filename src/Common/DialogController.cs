@@ -4,12 +4,12 @@ public enum DialogType { Pause }
 public enum DialogShow { REPLACE_CURRENT }
 
 /// <summary>
-/// Shows one dialog at a time; a dialog closes by hiding its object.
+/// Shows a dialog, hiding the one showing; a dialog closes by hiding its object.
 /// </summary>
 public class DialogController : MonoBehaviour
 {
     public static DialogController instance;
-    // One dialog object per DialogType, in its order.
+    // One dialog object per DialogType.
     public GameObject[] dialogs;
     GameObject current;
 
@@ -20,7 +20,6 @@ public class DialogController : MonoBehaviour
 
     public void ShowDialog(DialogType type, DialogShow show)
     {
-        // REPLACE_CURRENT hides the dialog that is showing.
         if (current)
             current.SetActive(false);
         current = dialogs[(int)type];

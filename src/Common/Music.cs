@@ -1,13 +1,10 @@
 using UnityEngine;
 
-/// <summary>
-/// Plays the background music through this object's AudioSource.
-/// </summary>
 public class Music : MonoBehaviour
 {
     public static Music instance;
     public enum Type { MainMusic }
-    // One clip per Type, in its order.
+    // One clip per Type.
     public AudioClip[] musicClips;
 
     void Awake()

@@ -1,13 +1,10 @@
 using UnityEngine;
 
-/// <summary>
-/// Plays the buttons' sounds once each through this object's AudioSource.
-/// </summary>
 public class Sound : MonoBehaviour
 {
     public static Sound instance;
     public enum Button { Default }
-    // One clip per Button, in its order.
+    // One clip per Button.
     public AudioClip[] buttonClips;
 
     void Awake()

@@ -9,7 +9,7 @@ namespace Klotski
     public class BarRegion : MonoBehaviour
     {
         public static BarRegion instance;
-        readonly Stack<(Transform bar, Vector3 from)> moves = new Stack<(Transform, Vector3)>();
+        readonly Stack<(Transform bar, Vector3 from)> moves = new();
 
         void Awake()
         {

@@ -7,39 +7,12 @@ namespace Klotski
     /// </summary>
     public static class LevelController
     {
-        public static int GetCurrentWorld()
-        {
-            return PlayerPrefs.GetInt("current_world", 1);
-        }
-
-        public static void SetCurrentWorld(int world)
-        {
-            PlayerPrefs.SetInt("current_world", world);
-        }
-
-        public static int GetCurrentLevel(int world)
-        {
-            return PlayerPrefs.GetInt("current_level_" + world, 1);
-        }
-
-        public static int GetUnlockLevel(int world)
-        {
-            return PlayerPrefs.GetInt("unlock_level_" + world, 1);
-        }
-
-        public static int GetUnlockWorld()
-        {
-            return PlayerPrefs.GetInt("unlock_world", 1);
-        }
-
-        public static void SetUnlockWorld(int numWorld)
-        {
-            PlayerPrefs.SetInt("unlock_world", numWorld);
-        }
-
-        public static int GetNumStarInWorld(int world, int level)
-        {
-            return PlayerPrefs.GetInt("star_" + world + "_" + level);
-        }
+        public static int GetCurrentWorld() => PlayerPrefs.GetInt("current_world", 1);
+        public static void SetCurrentWorld(int world) => PlayerPrefs.SetInt("current_world", world);
+        public static int GetCurrentLevel(int world) => PlayerPrefs.GetInt("current_level_" + world, 1);
+        public static int GetUnlockLevel(int world) => PlayerPrefs.GetInt("unlock_level_" + world, 1);
+        public static int GetUnlockWorld() => PlayerPrefs.GetInt("unlock_world", 1);
+        public static void SetUnlockWorld(int numWorld) => PlayerPrefs.SetInt("unlock_world", numWorld);
+        public static int GetNumStarInWorld(int world, int level) => PlayerPrefs.GetInt("star_" + world + "_" + level);
     }
 }

@@ -1,9 +1,6 @@
 namespace PushSquares
 {
-    /// <summary>
-    /// State of the level-1 guide: it runs while isLevel1, and touchSquare is set once the guide
-    /// has moved onto Square1.
-    /// </summary>
+    // The level-1 guide's state.
     public static class MenuStateInGame
     {
         public static bool isLevel1;
