@@ -10,11 +10,11 @@ using Config = popStar.Config;
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
 
 // Each test starts on a new device and reads what the stand-ins log.
-public class JobTests : IDisposable
+public class GameTests : IDisposable
 {
     readonly StringWriter log = new();
 
-    public JobTests()
+    public GameTests()
     {
         SceneManager.LoadScene("");
         PlayerPrefs.DeleteAll();
