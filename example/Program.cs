@@ -1,4 +1,4 @@
-// Does the engine's part: sets the device, builds the scenes' objects and runs each job once.
+// Does the engine's part: sets the device, builds the scenes' objects and runs each script once.
 using System;
 using Klotski;
 using PushSquares;
